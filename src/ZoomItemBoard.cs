@@ -79,12 +79,13 @@ public class ZoomItemBoard : MonoBehaviour {
 
 	private void CombineProc()
 	{
-		// Both parts are deleted before LAST_KEY is added. Unlike the close button, this path does
-		// not send DispMenuButton.
+		// Both parts are deleted before LAST_KEY is added. As with the close button, the menu is
+		// restored before the board is destroyed.
 		GameObject.FindWithTag("GameController").SendMessage("DeleteItem", Const.Item.BLOCK_LASTKEY);
 		GameObject.FindWithTag("GameController").SendMessage("DeleteItem", Const.Item.AYASHI_KUSURI);
 		GameObject.FindWithTag("GameController").SendMessage("GetItem", Const.Item.LAST_KEY);
 
+		GameObject.FindWithTag("UIController").SendMessage("DispMenuButton");
 		Destroy(gameObject);
 	}
 	//////////////////////////////////////////////////////////////////

@@ -156,6 +156,7 @@ public class JobTests
 		Host.Run("ZoomItemBoard(Clone) OnCombineButton");
 		Assert.Equal(new[] { Const.ItemInfo.DELETE_ITEM, Const.ItemInfo.DELETE_ITEM, Const.ItemInfo.GET_ITEM }, ApplicationController.itemInfo);
 		Assert.False(Shown("ZoomItemBoard(Clone)"));
+		AssertButtons(true);
 	}
 
 	[Fact]
