@@ -42,14 +42,14 @@ public class ZoomItemBoard : MonoBehaviour {
 			GameObject	bg = gameObject.transform.Find("BG").gameObject;
 			bg.transform.localPosition = new Vector3(0, 110, 0);
 			bg.GetComponent<RectTransform>().sizeDelta = new Vector2(1000, 860);
-			GameObject	p = gameObject.transform.Find("ItemImage").gameObject;
-			p.transform.localPosition = new Vector3(0, 125, 0);
+			GameObject	itemImage = gameObject.transform.Find("ItemImage").gameObject;
+			itemImage.transform.localPosition = new Vector3(0, 125, 0);
 		}
 		else if ( ApplicationController.onAspect919 ){
-			GameObject	p = gameObject.transform.Find("ItemImage").gameObject;
-			p.transform.localPosition = new Vector3(0, 0, 0);
-			GameObject	q = gameObject.transform.Find("CombineButton").gameObject;
-			q.transform.localPosition = new Vector3(0, 0, 0);
+			GameObject	itemImage = gameObject.transform.Find("ItemImage").gameObject;
+			itemImage.transform.localPosition = new Vector3(0, 0, 0);
+			GameObject	combineButton = gameObject.transform.Find("CombineButton").gameObject;
+			combineButton.transform.localPosition = new Vector3(0, 0, 0);
 		}
 	
 	}

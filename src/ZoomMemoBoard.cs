@@ -61,12 +61,12 @@ public class ZoomMemoBoard : MonoBehaviour {
 			GameObject	bg = gameObject.transform.Find("BG").gameObject;
 			bg.transform.localPosition = new Vector3(0, 110, 0);
 			bg.GetComponent<RectTransform>().sizeDelta = new Vector2(1000, 860);
-			GameObject	p = gameObject.transform.Find("Image").gameObject;
-			p.transform.localPosition = new Vector3(0, 125, 0);
+			GameObject	image = gameObject.transform.Find("Image").gameObject;
+			image.transform.localPosition = new Vector3(0, 125, 0);
 		}
 		else if ( ApplicationController.onAspect919 ){
-			GameObject	p = gameObject.transform.Find("Image").gameObject;
-			p.transform.localPosition = new Vector3(0, 0, 0);
+			GameObject	image = gameObject.transform.Find("Image").gameObject;
+			image.transform.localPosition = new Vector3(0, 0, 0);
 		}
 	
 	}
