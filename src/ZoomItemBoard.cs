@@ -59,7 +59,7 @@ public class ZoomItemBoard : MonoBehaviour {
 	private void DispItem(ZoomItemInfo _info)
 	{
 		// The sprite comes from GameplayController for the given item number.
-		GameplayController	gameplay = GameObject.FindWithTag("GameController").gameObject.GetComponent<GameplayController>();
+		GameplayController	gameplay = GameObject.FindWithTag("GameController").GetComponent<GameplayController>();
 		m_ItemImage.sprite = gameplay.GetItemImage(_info.itemNo);
 	}
 
